@@ -1,0 +1,10 @@
+namespace CRM.Common.Control
+{
+    public partial class ClientRemindListControl
+    {
+        protected global::System.Web.UI.WebControls.GridView GridView1;
+        protected global::System.Web.UI.WebControls.Panel Panel1;
+        protected global::System.Web.UI.WebControls.Button Button1;
+        protected global::System.Web.UI.WebControls.Button Button2;
+    }
+}

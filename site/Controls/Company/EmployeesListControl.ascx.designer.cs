@@ -1,0 +1,4 @@
+public partial class Controls_Company_EmployeesListControl
+{
+    protected global::System.Web.UI.WebControls.GridView GridView1;
+}

@@ -1,0 +1,4 @@
+public partial class Left
+{
+    protected global::System.Web.UI.WebControls.TreeView TreeView1;
+}

@@ -1,0 +1,4 @@
+public partial class Pages_Client_ClientStepBottomContact
+{
+    protected global::CRM.Common.Control.ClientContactListControl ClientContactList1;
+}

@@ -1,0 +1,4 @@
+public partial class Pages_Client_Default
+{
+    protected global::CRM.Common.Control.ClientListControl ClientList1;
+}
