@@ -20,7 +20,7 @@ namespace CRM.BLL
         /// <summary>员工列表，列名 eid、boss 与表格的 DataKeyNames 一致</summary>
         public DataTable GetEmployeesByCid(string cid)
         {
-            return DbHelper.Query("select e.EID as eid, e.boss as boss, e.登录名, e.姓名, d.部门名称, r.角色名称, g.权限组名称, e.手机, e.住宅电话,"
+            return DbHelper.Query("select e.EID as eid, e.boss as boss, e.登录名, e.姓名, d.部门名称, r.角色名称, g.权限组名称, e.手机, e.住宅电话, e.备注,"
                 + " case e.用户状态 when 1 then '正常' else '停用' end as 用户状态 from Employees e left join Department d on d.ID = e.部门"
                 + " left join Role r on r.ID = e.角色 left join EmployeesRight g on g.ID = e.所属权限组 where e.CID = @cid order by e.EID", cid);
         }

@@ -1,0 +1,17 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeBehind="ClientStatusConfig.aspx.cs" Inherits="Pages_System_Basic_ClientStatusConfig" Title="客户状态" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<h3>客户状态</h3>
+<asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" AllowPaging="True" PageSize="10"
+    OnPageIndexChanging="GridView1_PageIndexChanging" OnSelectedIndexChanging="GridView1_SelectedIndexChanging" OnRowDeleting="GridView1_RowDeleting">
+  <Columns>
+    <asp:BoundField DataField="客户状态" HeaderText="客户状态" />
+    <asp:BoundField DataField="序号" HeaderText="序号" />
+    <asp:CommandField ShowSelectButton="True" SelectText="选择" />
+    <asp:CommandField ShowDeleteButton="True" DeleteText="删除" />
+  </Columns>
+</asp:GridView>
+客户状态：<asp:TextBox ID="txtClientStatusName" runat="server" />
+序号：<asp:TextBox ID="txtClientStatusNo" runat="server" Width="50" />
+<asp:Button ID="Button1" runat="server" Text="添加" OnClick="Button1_Click" />
+<asp:Button ID="Button2" runat="server" Text="修改" OnClick="Button2_Click" />
+</asp:Content>

@@ -1,0 +1,17 @@
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeBehind="FeedbackTypeConfig.aspx.cs" Inherits="Pages_System_Basic_FeedbackTypeConfig" Title="联系类型" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<h3>联系类型</h3>
+<asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" AllowPaging="True" PageSize="10"
+    OnPageIndexChanging="GridView1_PageIndexChanging" OnSelectedIndexChanging="GridView1_SelectedIndexChanging" OnRowDeleting="GridView1_RowDeleting">
+  <Columns>
+    <asp:BoundField DataField="联系类型" HeaderText="联系类型" />
+    <asp:BoundField DataField="序号" HeaderText="序号" />
+    <asp:CommandField ShowSelectButton="True" SelectText="选择" />
+    <asp:CommandField ShowDeleteButton="True" DeleteText="删除" />
+  </Columns>
+</asp:GridView>
+联系类型：<asp:TextBox ID="txtFeedbackTypeName" runat="server" />
+序号：<asp:TextBox ID="txtFeedbackTypeNo" runat="server" Width="50" />
+<asp:Button ID="Button1" runat="server" Text="添加" OnClick="Button1_Click" />
+<asp:Button ID="Button2" runat="server" Text="修改" OnClick="Button2_Click" />
+</asp:Content>

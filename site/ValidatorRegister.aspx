@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ValidatorRegister.aspx.cs" Inherits="ValidatorRegister" %>
