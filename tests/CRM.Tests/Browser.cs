@@ -134,11 +134,19 @@ namespace CRM.Tests
             return Event(m.Groups[1].Value, m.Groups[2].Value);
         }
 
-        /// <summary>Clicks the link button of the row that shows text.</summary>
-        public string RowLink(string text)
+        /// <summary>Clicks the postback link (a link button, a tree node) whose text is text.</summary>
+        public string Link(string text)
         {
-            Match m = Regex.Match(Row(text), "__doPostBack\\(&#39;([^&]*LinkButton1)&#39;");
-            return Event(m.Groups[1].Value, "");
+            Match m = Regex.Match(Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\\)\"[^>]*>" + Regex.Escape(text) + "</a>");
+            Assert.True(m.Success, "no link " + text + " on " + Url);
+            return Event(m.Groups[1].Value, m.Groups[2].Value);
+        }
+
+        /// <summary>Clicks the image button of the grid row that shows text.</summary>
+        public string RowImage(string text)
+        {
+            string name = Regex.Match(Row(text), "<input[^>]*type=\"image\"[^>]*name=\"([^\"]*)\"|<input[^>]*name=\"([^\"]*)\"[^>]*type=\"image\"").Groups.Cast<Group>().Skip(1).First(g => g.Success).Value;
+            return Post(name + ".x", "1", name + ".y", "1");
         }
 
         /// <summary>The name of the check box in the grid row that shows text.</summary>

@@ -14,7 +14,7 @@
 <tr><td>重要程度：</td><td><asp:RadioButtonList ID="rblImportantance" runat="server" RepeatDirection="Horizontal">
   <asp:ListItem Value="1" Selected="True">一般</asp:ListItem><asp:ListItem Value="2">重要</asp:ListItem><asp:ListItem Value="3">非常重要</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td>添加日期：</td><td><asp:TextBox ID="txtDateTime1" runat="server" /></td></tr>
-<tr><td>是否完成：</td><td><asp:RadioButtonList ID="rblIsEnd" runat="server" RepeatDirection="Horizontal" AutoPostBack="True" OnTextChanged="rblIsEnd_TextChanged">
+<tr><td>是否完成：</td><td><asp:RadioButtonList ID="rblIsEnd" runat="server" RepeatDirection="Horizontal" AutoPostBack="True" OnSelectedIndexChanged="rblIsEnd_TextChanged">
   <asp:ListItem Value="0" Selected="True">未完成</asp:ListItem><asp:ListItem Value="1">已完成</asp:ListItem></asp:RadioButtonList>
   <asp:Panel ID="Panel1" runat="server">完成日期：<asp:TextBox ID="txtDateTime2" runat="server" /></asp:Panel></td></tr>
 </table>

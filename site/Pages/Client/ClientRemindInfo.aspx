@@ -6,7 +6,7 @@
 <tr><td>业务员：</td><td><asp:DropDownList ID="ddlSales" runat="server" /></td></tr>
 <tr><td>提醒内容：</td><td><asp:TextBox ID="txtContent" runat="server" TextMode="MultiLine" Columns="50" /></td></tr>
 <tr><td>提醒日期：</td><td><asp:TextBox ID="txtDateTime1" runat="server" /></td></tr>
-<tr><td>是否完成：</td><td><asp:RadioButtonList ID="rblIsEnd" runat="server" RepeatDirection="Horizontal" AutoPostBack="True" OnTextChanged="rblIsEnd_TextChanged">
+<tr><td>是否完成：</td><td><asp:RadioButtonList ID="rblIsEnd" runat="server" RepeatDirection="Horizontal" AutoPostBack="True" OnSelectedIndexChanged="rblIsEnd_TextChanged">
   <asp:ListItem Value="0" Selected="True">未完成</asp:ListItem><asp:ListItem Value="1">已完成</asp:ListItem></asp:RadioButtonList>
   <asp:Panel ID="Panel1" runat="server">完成日期：<asp:TextBox ID="txtDateTime2" runat="server" /></asp:Panel></td></tr>
 </table>

@@ -25,7 +25,7 @@ function postBackCheckBox() {
 <td valign="top"><b>菜单及页面操作</b>
 <asp:TreeView ID="TreeView1" runat="server" ShowCheckBoxes="All" ExpandDepth="1" OnTreeNodeCheckChanged="TreeView1_TreeNodeCheckChanged" /></td>
 <td valign="top"><b>数据权限</b>
-<asp:RadioButtonList ID="rblDepartmentRight" runat="server" AutoPostBack="True" OnTextChanged="RadioButtonList_TextChanged">
+<asp:RadioButtonList ID="rblDepartmentRight" runat="server" AutoPostBack="True" OnSelectedIndexChanged="RadioButtonList_TextChanged">
   <asp:ListItem Value="-1">全部</asp:ListItem>
   <asp:ListItem Value="0">本人</asp:ListItem>
   <asp:ListItem Value="1">指定部门/员工</asp:ListItem>
