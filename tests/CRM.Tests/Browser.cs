@@ -26,7 +26,7 @@ namespace CRM.Tests
         /// <summary>A name no other test uses.</summary>
         public static string Unique(string prefix)
         {
-            return prefix + DateTime.Now.ToString("HHmmssfff") + System.Threading.Interlocked.Increment(ref counter);
+            return prefix + DateTime.Now.ToString("HHmmssfff") + System.Threading.Interlocked.Increment(ref counter).ToString("D3");
         }
 
         public static Browser Login(string name = "admin", string password = "123456")
@@ -198,6 +198,35 @@ namespace CRM.Tests
             admin.Get("/Pages/System/Employees/Employees.aspx");
             admin.Click("Button1", "txtEmployeesLoginName", login, "txtEmployeesName", login, "txtEmployeesPWD", "123456",
                 "ddlDepartment", department, "ddlRole", "1", "ddlRight", group, "ddlStatus", status);
+        }
+
+        /// <summary>Sets a group's 数据权限 on EmployeesRightConfig.aspx; for "1" ticks the given departments and employees.</summary>
+        public static void SetDataRight(Browser admin, string group, string right, params string[] ticks)
+        {
+            admin.Get("/Pages/System/Employees/EmployeesRightConfig.aspx");
+            admin.RowCommand(group, "Select");
+            admin.Post("rblDepartmentRight", right, "__EVENTTARGET", "ctl00$ContentPlaceHolder1$rblDepartmentRight$" + (int.Parse(right) + 1));
+            foreach (string tick in ticks)
+            {
+                admin.Post(admin.TreeCheckBox(tick), "on");
+            }
+        }
+
+        /// <summary>Adds a client on ClientInfo.aspx as the logged-in employee.</summary>
+        public static void AddClient(Browser b, string name)
+        {
+            b.Get("/Pages/Client/ClientInfo.aspx");
+            b.Click("Button1", "txtClientName", name, "txtClientTel", "010-1234", "txtContacter", "张三");
+        }
+
+        /// <summary>Picks a client in the list on Pages/Client/Default.aspx and follows the page to its card; returns its id.</summary>
+        public static string OpenClient(Browser b, string name)
+        {
+            b.Get("/Pages/Client/Default.aspx");
+            b.Link(name);
+            string url = Regex.Match(b.Html, "location.href='([^']*)'").Groups[1].Value;
+            b.Get(url);
+            return url.Substring(url.IndexOf("ClientID=") + 9);
         }
     }
 }
