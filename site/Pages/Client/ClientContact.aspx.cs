@@ -138,7 +138,7 @@ public partial class Pages_Client_ClientContact : System.Web.UI.Page
             }
             string SelectedIndex;
             SelectedIndex = ((GridView)this.ClientList1.FindControl("GridView1")).SelectedIndex.ToString();
-            this.ClientContactList1.Bind(Request.QueryString["ClientID"],clientName, SelectedIndex);
+            this.ClientContactList1.Bind(clientID,clientName, SelectedIndex);
         }
      }
     protected void ClientContactList_PageIndexChanging(object sender, EventArgs e)

@@ -27,8 +27,7 @@ public partial class Pages_Client_ClientRemind : System.Web.UI.Page
         string strClientID = ClientList1.ClientID;
         String strClientName = ((System.Web.UI.WebControls.LinkButton)((GridView)ClientList1.FindControl("GridView1")).Rows[ClientList1.GridviewSelectedIndex].FindControl("LinkButton1")).Text;
         string strIndex = ((GridView)ClientList1.FindControl("GridView1")).SelectedIndex.ToString();
-
-
+        ClientRemindListControl1.Bind(strClientID, strClientName, strIndex);
     }
     protected void ClientList1_RowCommand(object sender, EventArgs e)
     {
@@ -130,7 +129,7 @@ public partial class Pages_Client_ClientRemind : System.Web.UI.Page
             }
             String strIndex = ((GridView)ClientList1.FindControl("GridView1")).SelectedIndex.ToString();
 
-            ClientRemindListControl1.Bind(Request.QueryString["ClientID"], strClientName, strIndex);
+            ClientRemindListControl1.Bind(strClientID, strClientName, strIndex);
         }
     }
     protected void ClientRemindListControl1_PageIndexChanging(object sender, EventArgs e)
