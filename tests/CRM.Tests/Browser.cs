@@ -117,6 +117,13 @@ namespace CRM.Tests
             return Post(new[] { "__EVENTTARGET", Name(target), "__EVENTARGUMENT", argument }.Concat(pairs).ToArray());
         }
 
+        /// <summary>Goes to the last page a grid's pager offers, if it has a pager.</summary>
+        public void LastPage(string grid)
+        {
+            int[] pages = Regex.Matches(Html, "Page\\$(\\d+)").Cast<Match>().Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+            if (pages.Length > 0) Event(grid, "Page$" + pages.Max());
+        }
+
         /// <summary>The table row that shows text.</summary>
         public string Row(string text)
         {

@@ -16,10 +16,10 @@ namespace CRM.Tests
             string login = Browser.Unique("emp");
             Screens.AddEmployee(admin, login, "1");
             Assert.Contains("添加成功", admin.Alerts);
-            Assert.Contains("<td>" + login + "</td>", admin.Html);
 
             Screens.AddEmployee(admin, login, "1");
             Assert.Contains("登录名已存在，请修改！", admin.Html);
+            admin.LastPage("GridView1");
             Assert.Single(Regex.Matches(admin.Html, "<td>" + login + "</td><td>" + login + "</td>"));
         }
 
@@ -29,6 +29,7 @@ namespace CRM.Tests
             Browser admin = Browser.Login();
             string login = Browser.Unique("mod");
             Screens.AddEmployee(admin, login, "1");
+            admin.LastPage("GridView1");
             admin.RowCommand(login, "Select");
             Assert.Contains("value=\"" + login + "\"", admin.Html);
             admin.Click("Button2", "txtEmployeesName", "新名字", "txtEmployeesPWD", "");
@@ -41,8 +42,10 @@ namespace CRM.Tests
         {
             Browser admin = Browser.Login();
             string login = Browser.Unique("del");
-            Screens.AddEmployee(admin, login, "1");
+            admin.Get(EmployeesPage);
             Assert.DoesNotContain("type=\"image\"", admin.Row("<td>admin</td>"));
+            Screens.AddEmployee(admin, login, "1");
+            admin.LastPage("GridView1");
             admin.RowImage("<td>" + login + "</td>");
             Assert.DoesNotContain("<td>" + login + "</td>", admin.Html);
         }
@@ -89,7 +92,6 @@ namespace CRM.Tests
             admin.Post("rblDepartmentRight", "1", "__EVENTTARGET", "ctl00$ContentPlaceHolder1$rblDepartmentRight$2");
             admin.Post(admin.TreeCheckBox("总经办"), "on");
             admin.Post(admin.TreeCheckBox("管理员"), "on");
-            admin.Get(GroupsPage);
             admin.RowCommand(group, "Select");
             Assert.Contains("value=\"1\" checked=\"checked\"", admin.Html);
             Assert.Matches("type=\"checkbox\" checked=\"checked\" /><a[^>]*>总经办</a>", admin.Html);

@@ -158,7 +158,6 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
             mt.Text = List[i].菜单名称;
             mt.Value = List[i].ID.ToString();
             mt.SelectAction = TreeNodeSelectAction.Expand;
-            TreeView1.Nodes.Add(mt);
             if (index != -1)
             {
                 if (Listj.Count > 0)
@@ -173,6 +172,7 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
                     }
                 }
             }
+            TreeView1.Nodes.Add(mt);
             if (index != -1)
             {
                 CreateNode(mt, List[i].ID.ToString(), index);
@@ -206,7 +206,6 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
             TreeNode pn = new TreeNode();
             pn.Text = pagesrights[ix].操作名称;
             pn.Value = "p" + pagesrights[ix].ID.ToString();
-            node.ChildNodes.Add(pn);
 
             if (index == -1)
             {
@@ -240,6 +239,7 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
                 }
 
             }
+            node.ChildNodes.Add(pn);
 
         }
 
@@ -254,7 +254,6 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
             mt.Text = List[i].菜单名称;
             mt.Value = List[i].ID.ToString();
             mt.SelectAction = TreeNodeSelectAction.Expand;
-            node.ChildNodes.Add(mt);
             if (index == -1)
             {
             }
@@ -273,6 +272,7 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
                 }
             }
 
+            node.ChildNodes.Add(mt);
             if (index != -1)
             {
                 CreateNode(mt, List[i].ID.ToString(), index);
@@ -444,7 +444,6 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
             mt.Text = List[i].部门名称;
             mt.Value = List[i].ID.ToString();
             mt.SelectAction = TreeNodeSelectAction.Expand;
-            TreeView2.Nodes.Add(mt);
             if (index != -1)
             {
                 if (Listj.Count > 0)
@@ -460,6 +459,7 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
                 }
             }
 
+            TreeView2.Nodes.Add(mt);
             if (index != -1)
             {
                 CreateNode2(mt, List[i].ID.ToString(), index);
@@ -496,7 +496,6 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
             TreeNode pn = new TreeNode();
             pn.Text = employees[ix].姓名;
             pn.Value = "e" + employees[ix].EID.ToString();
-            node.ChildNodes.Add(pn);
 
             if (index == -1)
             {
@@ -516,6 +515,7 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
                     }
                 }
             }
+            node.ChildNodes.Add(pn);
 
         }
 
@@ -530,7 +530,6 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
             mt.Text = List[i].部门名称;
             mt.Value = List[i].ID.ToString();
             mt.SelectAction = TreeNodeSelectAction.Expand;
-            node.ChildNodes.Add(mt);
             if (index == -1)
             {
             }
@@ -549,6 +548,7 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
                 }
             }
 
+            node.ChildNodes.Add(mt);
             if (index != -1)
             {
                 CreateNode2(mt, List[i].ID.ToString(), index);
