@@ -1,6 +1,4 @@
-using System;
-using System.Web;
-using System.Web.UI.WebControls;
+using System.Data;
 using CRM.BLL;
 
 namespace CRM.Common.Control
@@ -8,77 +6,16 @@ namespace CRM.Common.Control
     /// <summary>
     /// 一个客户的提醒列表。
     /// </summary>
-    public partial class ClientRemindListControl : System.Web.UI.UserControl
+    public partial class ClientRemindListControl : RecordListControl
     {
-        public event EventHandler RowCommand;
-        public event EventHandler PageIndexChanging;
-        public event EventHandler RowDataBound;
-
-        /// <summary>添加为 "ADD"，删除为 "DEL"</summary>
-        public string CommandName
+        protected override DataTable GetRecords(string clientID)
         {
-            get { return (string)ViewState["CommandName"]; }
-            set { ViewState["CommandName"] = value; }
+            return new ClientRemind().GetClientRemindByClientID(clientID);
         }
 
-        /// <summary>翻页时要去的页</summary>
-        public int PageIndex
+        protected override string CardUrl
         {
-            get { return ViewState["PageIndex"] == null ? 0 : (int)ViewState["PageIndex"]; }
-            set { ViewState["PageIndex"] = value; }
-        }
-
-        public void Bind(string clientID)
-        {
-            Bind(clientID, "", "");
-        }
-
-        /// <summary>列出客户的提醒；客户名称和客户列表的选中行随记录链接传给记录页，返回时恢复</summary>
-        public void Bind(string clientID, string clientName, string selectedIndex)
-        {
-            ViewState["Query"] = "&ClientID=" + clientID + "&ClientName=" + HttpUtility.UrlEncode(clientName) + "&SelectedIndex=" + selectedIndex;
-            GridView1.DataSource = new ClientRemind().GetClientRemindByClientID(clientID);
-            GridView1.DataKeyNames = new string[] { "id" };
-            GridView1.DataBind();
-            if (GridView1.Rows.Count > 0 && RowDataBound != null)
-            {
-                RowDataBound(this, EventArgs.Empty);
-            }
-        }
-
-        protected void GridView1_RowCommand(object sender, GridViewCommandEventArgs e)
-        {
-            if (e.CommandName == "Open")
-            {
-                Response.Redirect("~/Pages/Client/ClientRemindInfo.aspx?ClientRemindID=" + e.CommandArgument + ViewState["Query"]);
-            }
-        }
-
-        protected void GridView1_PageIndexChanging(object sender, GridViewPageEventArgs e)
-        {
-            PageIndex = e.NewPageIndex;
-            if (PageIndexChanging != null)
-            {
-                PageIndexChanging(this, e);
-            }
-        }
-
-        protected void Button1_Click(object sender, EventArgs e)
-        {
-            CommandName = "ADD";
-            if (RowCommand != null)
-            {
-                RowCommand(this, e);
-            }
-        }
-
-        protected void Button2_Click(object sender, EventArgs e)
-        {
-            CommandName = "DEL";
-            if (RowCommand != null)
-            {
-                RowCommand(this, e);
-            }
+            get { return "~/Pages/Client/ClientRemindInfo.aspx?ClientRemindID="; }
         }
     }
 }
