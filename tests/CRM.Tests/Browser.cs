@@ -152,7 +152,7 @@ namespace CRM.Tests
         /// <summary>Clicks the image button of the grid row that shows text.</summary>
         public string RowImage(string text)
         {
-            string name = Regex.Match(Row(text), "<input[^>]*type=\"image\"[^>]*name=\"([^\"]*)\"|<input[^>]*name=\"([^\"]*)\"[^>]*type=\"image\"").Groups.Cast<Group>().Skip(1).First(g => g.Success).Value;
+            string name = Regex.Match(Row(text), "type=\"image\" name=\"([^\"]*)\"").Groups[1].Value;
             return Post(name + ".x", "1", name + ".y", "1");
         }
 
