@@ -108,6 +108,7 @@ namespace CRM.Tests
             Assert.Contains("href=\"ClientStep.aspx?ClientID=" + id + "\"", b.Html);
             Assert.Contains("src=\"ClientStepMenu.aspx?ClientID=" + id + "\"", b.Get("/Pages/Client/ClientStep.aspx?ClientID=" + id));
             Assert.Contains("href=\"ClientStepClientInfo.aspx?ClientID=" + id + "\" target=\"StepBottom\"", b.Get("/Pages/Client/ClientStepMenu.aspx?ClientID=" + id));
+            Assert.Contains("href=\"Default.aspx\" target=\"_parent\">返回客户列表", b.Html);
             b.Get("/Pages/Client/ClientStepClientInfo.aspx?ClientID=" + id);
             Assert.Contains("value=\"" + name + "\"", b.Html);
             Assert.DoesNotContain("type=\"submit\"", b.Html);

@@ -96,6 +96,27 @@ namespace CRM.Tests
             Assert.DoesNotContain(">第01" + client + "<", b.Html);
         }
 
+        [Fact]
+        public void EleventhClientStaysChosenAfterARecordIsOpened()
+        {
+            Browser b = Browser.Login();
+            string client = Browser.Unique("十一"), text = Browser.Unique("记");
+            Screens.AddClient(b, client);
+            string id = Screens.OpenClient(b, client);
+            AddRecord(b, "Contact", id, text);
+            for (int i = 0; i < 10; i++)
+            {
+                Screens.AddClient(b, Browser.Unique("后"));
+            }
+            b.Get("/Pages/Client/ClientContact.aspx");
+            b.LastPage("ClientList1$GridView1");
+            b.Link(client);
+            b.Link(text);
+            b.Get(Regex.Match(b.Html, "href=\"(/Pages/Client/ClientContact.aspx[^\"]*)\"").Groups[1].Value.Replace("&amp;", "&"));
+            b.Click("ClientContactList1$Button1");
+            Assert.Contains("ClientContactInfo.aspx?ClientID=" + id + "&SelectedIndex=10'", b.Html);
+        }
+
         [Theory]
         [InlineData("Contact")]
         [InlineData("Remind")]

@@ -1,6 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="ClientListControl.ascx.cs" Inherits="CRM.Common.Control.ClientListControl" %>
-<asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" AllowPaging="True" PageSize="10" EmptyDataText="没有客户"
-    OnSelectedIndexChanged="GridView1_SelectedIndexChanged" OnPageIndexChanging="GridView1_PageIndexChanging">
+<asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" EmptyDataText="没有客户"
+    OnSelectedIndexChanged="GridView1_SelectedIndexChanged">
+  <SelectedRowStyle BackColor="#FFCC66" />
   <Columns>
     <asp:TemplateField HeaderText="客户名称">
       <ItemTemplate><asp:LinkButton ID="LinkButton1" runat="server" CommandName="Select" Text='<%# Eval("客户名称") %>' /></ItemTemplate>

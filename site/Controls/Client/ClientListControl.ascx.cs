@@ -50,13 +50,6 @@ namespace CRM.Common.Control
             }
         }
 
-        protected void GridView1_PageIndexChanging(object sender, GridViewPageEventArgs e)
-        {
-            GridView1.PageIndex = e.NewPageIndex;
-            GridView1.SelectedIndex = -1;
-            Bind();
-        }
-
         protected void Button1_Click(object sender, EventArgs e)
         {
             CommandName = "ADD";

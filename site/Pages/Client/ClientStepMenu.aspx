@@ -7,6 +7,6 @@
 <a href="ClientStepClientInfo.aspx?ClientID=<%= id %>" target="StepBottom">客户资料</a> |
 <a href="ClientStepBottomContact.aspx?ClientID=<%= id %>" target="StepBottom">联系记录</a> |
 <a href="ClientStepBottomRemind.aspx?ClientID=<%= id %>" target="StepBottom">客户提醒</a> |
-<a href="Default.aspx" target="_top">返回客户列表</a>
+<a href="Default.aspx" target="_parent">返回客户列表</a>
 </body>
 </html>

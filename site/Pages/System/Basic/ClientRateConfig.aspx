@@ -3,6 +3,7 @@
 <h3>客户进度</h3>
 <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" AllowPaging="True" PageSize="10"
     OnPageIndexChanging="GridView1_PageIndexChanging" OnSelectedIndexChanging="GridView1_SelectedIndexChanging" OnRowDeleting="GridView1_RowDeleting">
+  <SelectedRowStyle BackColor="#FFCC66" />
   <Columns>
     <asp:BoundField DataField="进度名称" HeaderText="进度名称" />
     <asp:BoundField DataField="进度描述" HeaderText="进度描述" />

@@ -3,6 +3,7 @@
 <h3>客户状态</h3>
 <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" AllowPaging="True" PageSize="10"
     OnPageIndexChanging="GridView1_PageIndexChanging" OnSelectedIndexChanging="GridView1_SelectedIndexChanging" OnRowDeleting="GridView1_RowDeleting">
+  <SelectedRowStyle BackColor="#FFCC66" />
   <Columns>
     <asp:BoundField DataField="客户状态" HeaderText="客户状态" />
     <asp:BoundField DataField="序号" HeaderText="序号" />

@@ -2,7 +2,8 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <h3>部门设置</h3>
 <table><tr>
-<td valign="top"><asp:TreeView ID="TreeView1" runat="server" ExpandDepth="-1" ShowLines="True" OnSelectedNodeChanged="TreeView1_SelectedNodeChanged" /></td>
+<td valign="top"><asp:TreeView ID="TreeView1" runat="server" ExpandDepth="-1" ShowLines="True" OnSelectedNodeChanged="TreeView1_SelectedNodeChanged">
+  <SelectedNodeStyle BackColor="#FFCC66" /></asp:TreeView></td>
 <td valign="top">
 部门名称：<asp:TextBox ID="txtDepartmentName" runat="server" /><br />
 序号：<asp:TextBox ID="txtNo" runat="server" Width="50" /><br />

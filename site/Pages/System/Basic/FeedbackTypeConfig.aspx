@@ -3,6 +3,7 @@
 <h3>联系类型</h3>
 <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" AllowPaging="True" PageSize="10"
     OnPageIndexChanging="GridView1_PageIndexChanging" OnSelectedIndexChanging="GridView1_SelectedIndexChanging" OnRowDeleting="GridView1_RowDeleting">
+  <SelectedRowStyle BackColor="#FFCC66" />
   <Columns>
     <asp:BoundField DataField="联系类型" HeaderText="联系类型" />
     <asp:BoundField DataField="序号" HeaderText="序号" />

@@ -5,6 +5,7 @@
 <td valign="top"><b>省份</b>
 <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" AllowPaging="True" PageSize="10"
     OnPageIndexChanging="GridView1_PageIndexChanging" OnSelectedIndexChanging="GridView1_SelectedIndexChanging" OnRowDeleting="GridView1_RowDeleting">
+  <SelectedRowStyle BackColor="#FFCC66" />
   <Columns>
     <asp:BoundField DataField="名称" HeaderText="名称" />
     <asp:BoundField DataField="序号" HeaderText="序号" />
@@ -19,6 +20,7 @@
 <td valign="top"><b>地区</b>
 <asp:GridView ID="GridView2" runat="server" AutoGenerateColumns="False" AllowPaging="True" PageSize="10"
     OnPageIndexChanging="GridView2_PageIndexChanging" OnSelectedIndexChanging="GridView2_SelectedIndexChanging" OnRowDeleting="GridView2_RowDeleting">
+  <SelectedRowStyle BackColor="#FFCC66" />
   <Columns>
     <asp:BoundField DataField="名称" HeaderText="名称" />
     <asp:BoundField DataField="序号" HeaderText="序号" />

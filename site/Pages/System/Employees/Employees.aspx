@@ -4,6 +4,7 @@
 <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" AllowPaging="True" PageSize="10"
     OnPageIndexChanging="GridView1_PageIndexChanging" OnSelectedIndexChanging="GridView1_SelectedIndexChanging"
     OnRowDeleting="GridView1_RowDeleting" OnRowDataBound="GridView1_RowDataBound">
+  <SelectedRowStyle BackColor="#FFCC66" />
   <Columns>
     <asp:BoundField DataField="姓名" HeaderText="姓名" />
     <asp:BoundField DataField="登录名" HeaderText="登录名" />

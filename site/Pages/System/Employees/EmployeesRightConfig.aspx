@@ -10,6 +10,7 @@ function postBackCheckBox() {
 <h3>权限组配置</h3>
 <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" AllowPaging="True" PageSize="10"
     OnPageIndexChanging="GridView1_PageIndexChanging" OnSelectedIndexChanging="GridView1_SelectedIndexChanging" OnRowDeleting="GridView1_RowDeleting">
+  <SelectedRowStyle BackColor="#FFCC66" />
   <Columns>
     <asp:BoundField DataField="权限组名称" HeaderText="权限组名称" />
     <asp:BoundField DataField="序号" HeaderText="序号" />
