@@ -1,5 +1,4 @@
 using System;
-using System.Web.UI.WebControls;
 using CRM.BLL;
 
 namespace CRM.Common.Control
