@@ -25,7 +25,7 @@ public partial class _Default : System.Web.UI.Page
 
     {
 
-        if (txtValidator.Text.Trim().ToLower() == Session["CheckCode"].ToString().Trim().ToLower())
+        if (Session["CheckCode"] != null && txtValidator.Text.Trim().ToLower() == Session["CheckCode"].ToString().Trim().ToLower())
 
         {
 
@@ -39,6 +39,8 @@ public partial class _Default : System.Web.UI.Page
             else
 
             {
+
+                Session["CheckCode"] = CRM.Common.Validator.Validator.GetStringInt(4);//登录失败后换一个验证码
 
                 this.ClientScript.RegisterClientScriptBlock(this.GetType(), "Login", "<script>alert('" + strError + "');</script>");
 

@@ -32,6 +32,35 @@ namespace CRM.Tests
         }
 
         [Theory]
+        [InlineData("ClientPhaseConfig", "ClientPhase", "未选择客户阶段!")]
+        [InlineData("ClientRankConfig", "ClientRank", "未选择客户级别!")]
+        [InlineData("ClientRateConfig", "ClientRate", "未选择客户进度!")]
+        [InlineData("ClientStatusConfig", "ClientStatus", "未选择客户状态!")]
+        [InlineData("ClientTypeConfig", "ClientType", "未选择客户类型!")]
+        [InlineData("FeedbackTypeConfig", "FeedbackType", "未选择联系类型!")]
+        public void ModifyAfterDeletingOrPagingNeedsARowChosenAgain(string page, string box, string alert)
+        {
+            Browser b = Browser.Login();
+            string first = Browser.Unique("前"), second = Browser.Unique("后");
+            b.Get("/Pages/System/Basic/" + page + ".aspx");
+            b.Click("Button1", "txt" + box + "Name", first, "txt" + box + "No", "-1", "txtClientRateContent", "描述");
+            b.Click("Button1", "txt" + box + "Name", second, "txt" + box + "No", "-1");
+            b.RowCommand(second, "Select");
+            b.RowCommand(first, "Delete");
+            b.Click("Button2", "txt" + box + "Name", "改错");
+            Assert.Contains(alert, b.Alerts);
+
+            for (int i = 0; i < 10; i++)
+            {
+                b.Click("Button1", "txt" + box + "Name", Browser.Unique("行"), "txt" + box + "No", "99");
+            }
+            b.RowCommand(second, "Select");
+            b.LastPage("GridView1");
+            b.Click("Button2", "txt" + box + "Name", "改错");
+            Assert.Contains(alert, b.Alerts);
+        }
+
+        [Theory]
         [InlineData("DepartmentConfig", "txtDepartmentName", "ddlPreDepart", "未选择部门!")]
         [InlineData("RoleConfig", "txtRoleName", "ddlPreRole", "未选择角色!")]
         public void TreeNestsChildrenAndIsModifiedAndDeleted(string page, string nameBox, string parentList, string alert)
@@ -64,6 +93,10 @@ namespace CRM.Tests
             b.Get("/Pages/System/Basic/ProvinceConfig.aspx");
             b.Click("Button2", "txtProvinceName", "x", "txtProvinceNo", "1");
             Assert.Contains("未选择省份", b.Alerts);
+            b.Click("Button3", "txtCityName", "x", "txtCityNo", "1");
+            Assert.Contains("未选择省份", b.Alerts);
+            b.Click("Button4", "txtCityName", "x", "txtCityNo", "1");
+            Assert.Contains("未选择地区", b.Alerts);
             b.Click("Button1", "txtProvinceName", province, "txtProvinceNo", "1");
             b.Click("Button1", "txtProvinceName", other, "txtProvinceNo", "2");
             b.RowCommand(other, "Select");

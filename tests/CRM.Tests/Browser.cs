@@ -66,7 +66,7 @@ namespace CRM.Tests
                 string type = a.ContainsKey("type") ? a["type"].ToLower() : "text";
                 if (!a.ContainsKey("name") || a.ContainsKey("disabled") || type == "submit" || type == "image" || type == "button") continue;
                 if ((type == "checkbox" || type == "radio") && !a.ContainsKey("checked")) continue;
-                fields[a["name"]] = a.ContainsKey("value") ? a["value"] : "on";
+                fields[a["name"]] = a.ContainsKey("value") ? a["value"] : type == "checkbox" || type == "radio" ? "on" : "";
             }
             foreach (Match m in Regex.Matches(Html, "<select([^>]*)>(.*?)</select>", RegexOptions.Singleline))
             {

@@ -38,6 +38,22 @@ namespace CRM.Tests
         }
 
         [Fact]
+        public void ModifyAfterPagingNeedsAnEmployeeChosenAgain()
+        {
+            Browser admin = Browser.Login();
+            for (int i = 0; i < 10; i++)
+            {
+                Screens.AddEmployee(admin, Browser.Unique("pg"), "1");
+            }
+            admin.Get(EmployeesPage);
+            admin.RowCommand("<td>admin</td>", "Select");
+            admin.LastPage("GridView1");
+            admin.Click("Button2", "txtEmployeesName", "改错人");
+            Assert.Contains("未选择员工!", admin.Alerts);
+            Assert.DoesNotContain("<td>改错人</td>", admin.Html);
+        }
+
+        [Fact]
         public void EmployeeIsDeletedAndTheBossRowHasNoDeleteButton()
         {
             Browser admin = Browser.Login();
@@ -106,11 +122,22 @@ namespace CRM.Tests
         }
 
         [Fact]
-        public void TickingWithNoGroupChosenAlerts()
+        public void TickingOrModifyingWithNoGroupChosenAlerts()
         {
             Browser admin = Browser.Login();
             admin.Get(GroupsPage);
             admin.Post(admin.TreeCheckBox("客户管理"), "on");
+            Assert.Contains("请选择权限组!", admin.Alerts);
+
+            for (int i = 0; i < 10; i++)
+            {
+                admin.Click("Button1", "txtEmployeesRightName", Browser.Unique("组"), "txtEmployeesRightNo", "99");
+            }
+            admin.RowCommand("系统管理员", "Select");
+            admin.LastPage("GridView1");
+            admin.Post(admin.TreeCheckBox("客户管理"), null);
+            Assert.Contains("请选择权限组!", admin.Alerts);
+            admin.Click("Button2", "txtEmployeesRightName", "改错组");
             Assert.Contains("请选择权限组!", admin.Alerts);
         }
 
@@ -120,6 +147,8 @@ namespace CRM.Tests
             Browser admin = Browser.Login();
             string op = Browser.Unique("打印"), renamed = op + "改";
             admin.Get("/Pages/System/Employees/PagesRightConfig.aspx");
+            admin.Click("Button1", "txtPagesRightName", op, "txtPagesRightNo", "1");
+            Assert.Contains("未选择页面!", admin.Alerts);
             admin.Link("客户提醒");
             Assert.Contains("value=\"客户提醒\"", admin.Html);
             admin.Click("Button1", "txtPagesRightName", op, "txtPagesRightNo", "1");
@@ -128,6 +157,8 @@ namespace CRM.Tests
             Assert.Contains("<td>" + renamed + "</td>", admin.Html);
             admin.Link("客户列表");
             Assert.DoesNotContain("<td>" + renamed + "</td>", admin.Html);
+            admin.Click("Button2", "txtPagesRightName", renamed);
+            Assert.Contains("未选择操作!", admin.Alerts);
             admin.Link("客户提醒");
             admin.RowCommand(renamed, "Delete");
             Assert.DoesNotContain("<td>" + renamed + "</td>", admin.Html);
@@ -143,7 +174,10 @@ namespace CRM.Tests
             b.Get("/Pages/Person/ChangePwd.aspx");
             Assert.Contains("value=\"" + login + "\"", b.Html);
             Assert.Equal(4, Regex.Matches(b.Html, "<select[^>]*disabled=\"disabled\"").Count);
-            b.Click("Button2", "txtEmployeesName", "改名", "txtEmployeesPWD", "654321");
+            Assert.DoesNotContain("123456", Regex.Match(b.Html, "<input[^>]*txtEmployeesPWD[^>]*>").Value);
+            b.Click("Button2", "txtEmployeesName", "改名");
+            Assert.EndsWith("/index.aspx", Browser.Login(login).Url);
+            b.Click("Button2", "txtEmployeesPWD", "654321");
             Assert.EndsWith("/index.aspx", Browser.Login(login, "654321").Url);
             Assert.Contains("value=\"改名\"", Browser.Login(login, "654321").Get("/Pages/Person/ChangePwd.aspx"));
         }

@@ -38,6 +38,9 @@ namespace CRM.Tests
             Browser b = new Browser();
             b.Get("/Default.aspx");
             Assert.Contains("src=\"Validator.aspx\"", b.Html);
+            Browser expired = new Browser { Url = b.Url, Html = b.Html };
+            expired.Click("Button1", "txtUsername", "admin", "txtPassword", "123456", "txtValidator", "");
+            Assert.Equal(new[] { "验证码错误" }, expired.Alerts);
             b.Click("Button1", "txtUsername", "admin", "txtPassword", "123456", "txtValidator", "x");
             Assert.Equal(new[] { "验证码错误" }, b.Alerts);
             Assert.Contains("PNG", b.Get("/Validator.aspx"));
@@ -70,6 +73,8 @@ namespace CRM.Tests
         public void PagesNeedALoginAndLogOutEndsTheSession()
         {
             Browser b = new Browser();
+            b.Get("/Pages/Person/ChangePwd.aspx");
+            Assert.EndsWith("/error.aspx", b.Url);
             b.Get("/Pages/System/Basic/ClientPhaseConfig.aspx");
             Assert.EndsWith("/error.aspx", b.Url);
             Assert.Contains("window.top.location='/Default.aspx'", b.Html);

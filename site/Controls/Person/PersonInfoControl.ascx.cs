@@ -21,8 +21,7 @@ public partial class Controls_Person_PersonInfoControl : System.Web.UI.UserContr
         {
             this.txtEmployeesLoginName.Text = EmployeesInfoList[0].登录名;
             this.txtEmployeesName.Text = EmployeesInfoList[0].姓名;
-            this.txtEmployeesPWD.Text = EmployeesInfoList[0].密码;
-            this.txtEmployeesPWD.Attributes.Add("Value", EmployeesInfoList[0].密码);
+            this.txtEmployeesPWD.Text = "";
             this.ddlDepartment.SelectedValue = EmployeesInfoList[0].部门.ToString();
             this.ddlRole.SelectedValue = EmployeesInfoList[0].角色.ToString();
             this.txtMobile.Text = EmployeesInfoList[0].手机;
@@ -68,6 +67,10 @@ public partial class Controls_Person_PersonInfoControl : System.Web.UI.UserContr
     /// <param name="e"></param>
     protected void Button2_Click(object sender, EventArgs e)
     {
+        if (!Page.IsValid)
+        {
+            return;
+        }
         EmployeesInfo e1 = new EmployeesInfo();
         e1.登录名 = this.txtEmployeesLoginName.Text.Trim();
         e1.姓名 = this.txtEmployeesName.Text.Trim();
@@ -82,6 +85,10 @@ public partial class Controls_Person_PersonInfoControl : System.Web.UI.UserContr
         e1.CID = int.Parse(Session["CID"].ToString());
         e1.EID = int.Parse(Session["LoginID"].ToString());
         Employees employees = new Employees();
+        if (e1.密码 == "")
+        {
+            e1.密码 = employees.GetEmployeesById(e1.EID.ToString())[0].密码;//密码框不回显，留空则保留原密码
+        }
         employees.EmployeesUpdateById(e1);
     }
     /// <summary>

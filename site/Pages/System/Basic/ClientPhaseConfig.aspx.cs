@@ -22,6 +22,7 @@ public partial class Pages_System_Basic_ClientPhaseConfig : System.Web.UI.Page
     protected void GridView1_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         this.GridView1.PageIndex = e.NewPageIndex;
+        this.GridView1.SelectedIndex = -1;//选中的是行号，换页后不再指向原记录
         Bind();
     }
     protected void GridView1_SelectedIndexChanging(object sender, GridViewSelectEventArgs e)
@@ -41,6 +42,7 @@ public partial class Pages_System_Basic_ClientPhaseConfig : System.Web.UI.Page
         int i = e.RowIndex;
         CRM.BLL.ClientPhase clientPhase = new CRM.BLL.ClientPhase();
         clientPhase.ClientPhaseDeleteById(this.GridView1.DataKeys[i].Values["id"].ToString());
+        this.GridView1.SelectedIndex = -1;
         Bind();
     }
     protected void Button1_Click(object sender, EventArgs e)
@@ -60,6 +62,11 @@ public partial class Pages_System_Basic_ClientPhaseConfig : System.Web.UI.Page
     protected void Button2_Click(object sender, EventArgs e)
     {
         int i = this.GridView1.SelectedIndex;
+        if (i == -1)
+        {
+            RegisterClientScriptBlock("IsSelected", "<script>alert('未选择客户阶段!')</script>");
+            return;
+        }
         CRM.Model.ClientPhaseInfo crInfo = new CRM.Model.ClientPhaseInfo();
         crInfo.ID = int.Parse(this.GridView1.DataKeys[i].Values["id"].ToString());
         crInfo.客户阶段 = this.txtClientPhaseName.Text.ToString();

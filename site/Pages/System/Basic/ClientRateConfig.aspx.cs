@@ -25,6 +25,7 @@ public partial class Pages_System_Basic_ClientRateConfig : System.Web.UI.Page
     protected void GridView1_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         this.GridView1.PageIndex = e.NewPageIndex;
+        this.GridView1.SelectedIndex = -1;//选中的是行号，换页后不再指向原记录
         Bind();
     }
     protected void GridView1_SelectedIndexChanging(object sender, GridViewSelectEventArgs e)
@@ -45,6 +46,7 @@ public partial class Pages_System_Basic_ClientRateConfig : System.Web.UI.Page
         int i = e.RowIndex;
         CRM.BLL.ClientRate clientRate = new CRM.BLL.ClientRate();
         clientRate.ClientRateDeleteById(this.GridView1.DataKeys[i].Values["id"].ToString());
+        this.GridView1.SelectedIndex = -1;
         Bind();
     }
     protected void Button1_Click(object sender, EventArgs e)
@@ -64,6 +66,11 @@ public partial class Pages_System_Basic_ClientRateConfig : System.Web.UI.Page
     protected void Button2_Click(object sender, EventArgs e)
     {
         int i = this.GridView1.SelectedIndex;
+        if (i == -1)
+        {
+            RegisterClientScriptBlock("IsSelected", "<script>alert('未选择客户进度!')</script>");
+            return;
+        }
         CRM.Model.ClientRateInfo crInfo = new CRM.Model.ClientRateInfo();
         crInfo.ID = int.Parse(this.GridView1.DataKeys[i].Values["id"].ToString());
         crInfo.进度名称 = this.txtClientRateName.Text.ToString();

@@ -30,6 +30,7 @@ public partial class Pages_System_Basic_ClientStatusConfig : System.Web.UI.Page
     protected void GridView1_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         GridView1.PageIndex = e.NewPageIndex;
+        GridView1.SelectedIndex = -1;//选中的是行号，换页后不再指向原记录
         Bind();
 
     }
@@ -59,6 +60,7 @@ public partial class Pages_System_Basic_ClientStatusConfig : System.Web.UI.Page
         int row = e.RowIndex;
         ClientStatus bll = new ClientStatus();
         bll.ClientStatusDeleteById(GridView1.DataKeys[row].Values["id"].ToString());
+        GridView1.SelectedIndex = -1;
         Bind();
     }
     protected void Button1_Click(object sender, EventArgs e)        //新增
@@ -79,6 +81,11 @@ public partial class Pages_System_Basic_ClientStatusConfig : System.Web.UI.Page
     protected void Button2_Click(object sender, EventArgs e)
     {
         int row = GridView1.SelectedIndex;
+        if (row == -1)
+        {
+            RegisterClientScriptBlock("IsSelected", "<script>alert('未选择客户状态!')</script>");
+            return;
+        }
         ClientStatusInfo model = new ClientStatusInfo();
         model.ID = Int32.Parse(GridView1.DataKeys[row].Values["id"].ToString());
         model.客户状态 = txtClientStatusName.Text.ToString();

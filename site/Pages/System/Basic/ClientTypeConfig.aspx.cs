@@ -30,6 +30,7 @@ public partial class Pages_System_Basic_ClientTypeConfig : System.Web.UI.Page
     protected void GridView1_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         GridView1.PageIndex = e.NewPageIndex;
+        GridView1.SelectedIndex = -1;//选中的是行号，换页后不再指向原记录
         Bind();
 
     }
@@ -59,6 +60,7 @@ public partial class Pages_System_Basic_ClientTypeConfig : System.Web.UI.Page
         int row = e.RowIndex;
         ClientType bll = new ClientType();
         bll.ClientTypeDeleteById(GridView1.DataKeys[row].Values["id"].ToString());
+        GridView1.SelectedIndex = -1;
         Bind();
     }
     protected void Button1_Click(object sender, EventArgs e)        //新增
@@ -79,6 +81,11 @@ public partial class Pages_System_Basic_ClientTypeConfig : System.Web.UI.Page
     protected void Button2_Click(object sender, EventArgs e)
     {
         int row = GridView1.SelectedIndex;
+        if (row == -1)
+        {
+            RegisterClientScriptBlock("IsSelected", "<script>alert('未选择客户类型!')</script>");
+            return;
+        }
         ClientTypeInfo model = new ClientTypeInfo();
         model.ID = Int32.Parse(GridView1.DataKeys[row].Values["id"].ToString());
         model.客户类型 = txtClientTypeName.Text.ToString();

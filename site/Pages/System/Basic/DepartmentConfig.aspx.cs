@@ -104,6 +104,7 @@ public partial class Pages_System_Basic_DepartmentConfig : System.Web.UI.Page
             TreeView1.Nodes.Clear();
             this.Init_TreeView("1", "0");
             TreeView1.ExpandAll();
+            this.Init_Data();
         }
     }
     protected void Button2_Click(object sender, EventArgs e)

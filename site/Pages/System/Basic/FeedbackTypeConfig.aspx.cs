@@ -27,6 +27,7 @@ public partial class Pages_System_Basic_FeedbackTypeConfig : System.Web.UI.Page
     protected void GridView1_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         GridView1.PageIndex = e.NewPageIndex;
+        GridView1.SelectedIndex = -1;//选中的是行号，换页后不再指向原记录
         Bind();
 
     }
@@ -58,6 +59,7 @@ public partial class Pages_System_Basic_FeedbackTypeConfig : System.Web.UI.Page
         int row = e.RowIndex;
         ClientFeedbackType bll = new ClientFeedbackType();
         bll.ClientFeedbackTypeDeleteById(GridView1.DataKeys[row].Values["id"].ToString());
+        GridView1.SelectedIndex = -1;
         Bind();
     }
     protected void Button1_Click(object sender, EventArgs e)        //新增
@@ -80,6 +82,11 @@ public partial class Pages_System_Basic_FeedbackTypeConfig : System.Web.UI.Page
     protected void Button2_Click(object sender, EventArgs e)
     {
         int row = GridView1.SelectedIndex;
+        if (row == -1)
+        {
+            RegisterClientScriptBlock("IsSelected", "<script>alert('未选择联系类型!')</script>");
+            return;
+        }
         ClientFeedbackTypeInfo model = new ClientFeedbackTypeInfo();
         model.ID = Int32.Parse(GridView1.DataKeys[row].Values["id"].ToString());
         model.联系类型 = txtFeedbackTypeName.Text.ToString();

@@ -42,12 +42,17 @@ public partial class Pages_System_Basic_ProvinceConfig : System.Web.UI.Page
         int Rowindex = e.RowIndex;
         Province bll = new Province();
         bll.ProvinceDeleteById(GridView1.DataKeys[Rowindex].Values["id"].ToString());
+        GridView1.SelectedIndex = -1;
+        Bind2("0");
         Bind();
     }
 
     protected void GridView1_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         GridView1.PageIndex = e.NewPageIndex;
+        // 选中的是行号，换页后不再指向原省份，地区表也随之清空
+        GridView1.SelectedIndex = -1;
+        Bind2("0");
         Bind();
     }
 
@@ -101,6 +106,7 @@ public partial class Pages_System_Basic_ProvinceConfig : System.Web.UI.Page
         City bll = new City();
         GridView2.DataSource = bll.GetCityByPrivince(province);
         GridView2.DataKeyNames = new string[] { "id" };
+        GridView2.SelectedIndex = -1;
         GridView2.DataBind();
     }
     protected void GridView2_SelectedIndexChanging(object sender, GridViewSelectEventArgs e)
@@ -129,6 +135,11 @@ public partial class Pages_System_Basic_ProvinceConfig : System.Web.UI.Page
 
     protected void Button3_Click(object sender, EventArgs e)        //新增
     {
+        if (GridView1.SelectedIndex == -1)
+        {
+            this.Page.RegisterClientScriptBlock("IsSelected", "<script>alert('未选择省份');</script>");
+            return;
+        }
         CityInfo model = new CityInfo();
         model.名称 = txtCityName.Text.Trim();
         model.序号 = Int32.Parse(txtCityNo.Text.Trim());
@@ -159,8 +170,11 @@ public partial class Pages_System_Basic_ProvinceConfig : System.Web.UI.Page
                 this.Page.RegisterClientScriptBlock("CityIsSelected", "<script>alert('未选择地区');</script>");
             }
         }
-        // The city list reloads whether or not the save succeeded.
-        Bind2(GridView1.DataKeys[GridView1.SelectedIndex].Values["id"].ToString());
+        // The city list reloads whether or not the save succeeded, when a province is selected.
+        if (GridView1.SelectedIndex > -1)
+        {
+            Bind2(GridView1.DataKeys[GridView1.SelectedIndex].Values["id"].ToString());
+        }
     }
 
     protected void GridView2_PageIndexChanging(object sender, GridViewPageEventArgs e)

@@ -116,6 +116,7 @@ public partial class Pages_System_Basic_RoleConfig : System.Web.UI.Page
         Init_TreeView("1", "0");
         // The rebuilt tree is expanded fully, so the whole hierarchy shows after the change.
         TreeView1.ExpandAll();
+        Init_Data();
     }
     protected void Button2_Click(object sender, EventArgs e)            //删除
     {
@@ -131,6 +132,7 @@ public partial class Pages_System_Basic_RoleConfig : System.Web.UI.Page
         TreeView1.Nodes.Clear();
         Init_TreeView("1", "0");
         TreeView1.ExpandAll();
+        Init_Data();
     }
     protected void Button3_Click(object sender, EventArgs e)            //新增
     {

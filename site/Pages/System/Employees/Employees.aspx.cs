@@ -58,6 +58,7 @@ public partial class Pages_System_Employees_Employees : System.Web.UI.Page
     protected void GridView1_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         GridView1.PageIndex = e.NewPageIndex;
+        GridView1.SelectedIndex = -1;//选中的是行号，换页后不再指向原员工
         Bind();
     }
     protected void GridView1_SelectedIndexChanging(object sender, GridViewSelectEventArgs e)
@@ -86,6 +87,7 @@ public partial class Pages_System_Employees_Employees : System.Web.UI.Page
         int index = e.RowIndex;
         Employees em = new Employees();
         em.EmployeesDeleteById(GridView1.DataKeys[index].Values["eid"].ToString());
+        GridView1.SelectedIndex = -1;
         Bind();
     }
 
@@ -163,6 +165,11 @@ public partial class Pages_System_Employees_Employees : System.Web.UI.Page
     protected void Button2_Click(object sender, EventArgs e)
     {
         int index = GridView1.SelectedIndex;
+        if (index == -1)
+        {
+            RegisterClientScriptBlock("IsSelected", "<script>alert('未选择员工!')</script>");
+            return;
+        }
         EmployeesInfo em = new EmployeesInfo();
         em.登录名 = txtEmployeesLoginName.Text.Trim();
         em.姓名 = txtEmployeesName.Text.Trim();

@@ -21,6 +21,7 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
     protected void GridView1_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         GridView1.PageIndex = e.NewPageIndex;
+        GridView1.SelectedIndex = -1;//选中的是行号，换页后不再指向原权限组
         this.Bind();
     }
     protected void GridView1_SelectedIndexChanging(object sender, GridViewSelectEventArgs e)
@@ -33,6 +34,7 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
         {
             txtEmployeesRightName.Text = Listj[0].权限组名称;
             txtEmployeesRightNo.Text = Listj[0].序号.ToString();
+            Panel1.Visible = false;
             if (Listj[0].部门权限.IndexOf(",-1,") > -1)
             {
                 rblDepartmentRight.SelectedValue = "-1";
@@ -99,6 +101,7 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
         int index = e.RowIndex;
         EmployeesRight bll = new EmployeesRight();
         bll.EmployeesRightDeleteById(GridView1.DataKeys[index].Values["id"].ToString());
+        GridView1.SelectedIndex = -1;
         Bind();
     }
     protected void Button1_Click(object sender, EventArgs e)
@@ -117,6 +120,11 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
     protected void Button2_Click(object sender, EventArgs e)
     {
         int index = GridView1.SelectedIndex;
+        if (index == -1)
+        {
+            RegisterClientScriptBlock("IsSelectRightGroup", "<script>alert('请选择权限组!')</script>");
+            return;
+        }
         IList<EmployeesRightInfo> Listj;
 
         EmployeesRight bll = new EmployeesRight();

@@ -21,6 +21,7 @@ public partial class Pages_System_Employees_PagesRightConfig : System.Web.UI.Pag
     protected void GridView1_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         GridView1.PageIndex = e.NewPageIndex;
+        GridView1.SelectedIndex = -1;//选中的是行号，换页后不再指向原操作
         Bind();
     }
     protected void GridView1_SelectedIndexChanging(object sender, GridViewSelectEventArgs e)
@@ -41,10 +42,16 @@ public partial class Pages_System_Employees_PagesRightConfig : System.Web.UI.Pag
         int index = e.RowIndex;
         PagesRight pr = new PagesRight();
         pr.PagesRightDeleteById(GridView1.DataKeys[index].Values["id"].ToString());
+        GridView1.SelectedIndex = -1;
         Bind();
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (TreeView1.SelectedValue == "")
+        {
+            RegisterClientScriptBlock("IsSelected", "<script>alert('未选择页面!')</script>");
+            return;
+        }
         PagesRightInfo pri = new PagesRightInfo();
         pri.操作名称 = txtPagesRightName.Text.ToString();
         pri.序号 = int.Parse(txtPagesRightNo.Text.Trim());
@@ -56,6 +63,11 @@ public partial class Pages_System_Employees_PagesRightConfig : System.Web.UI.Pag
     protected void Button2_Click(object sender, EventArgs e)
     {
         int index = GridView1.SelectedIndex;
+        if (index == -1)
+        {
+            RegisterClientScriptBlock("IsSelected", "<script>alert('未选择操作!')</script>");
+            return;
+        }
         PagesRightInfo pri = new PagesRightInfo();
         pri.ID = int.Parse(GridView1.DataKeys[index].Values["id"].ToString());
         pri.操作名称 = txtPagesRightName.Text.ToString();
@@ -103,6 +115,7 @@ public partial class Pages_System_Employees_PagesRightConfig : System.Web.UI.Pag
     protected void TreeView1_SelectedNodeChanged(object sender, EventArgs e)
     {
         txtSelectedPage.Text = TreeView1.SelectedNode.Text;
+        GridView1.SelectedIndex = -1;
         Bind();
     }
     protected void TreeView1_TreeNodeCheckChanged(object sender, TreeNodeEventArgs e)
