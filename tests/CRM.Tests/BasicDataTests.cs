@@ -89,7 +89,7 @@ namespace CRM.Tests
         public void ProvincesAndTheirOwnCities()
         {
             Browser b = Browser.Login();
-            string province = Browser.Unique("省"), other = Browser.Unique("省"), city = Browser.Unique("市");
+            string province = Browser.Unique("省"), other = Browser.Unique("省"), city = Browser.Unique("市"), otherCity = Browser.Unique("市");
             b.Get("/Pages/System/Basic/ProvinceConfig.aspx");
             b.Click("Button2", "txtProvinceName", "x", "txtProvinceNo", "1");
             Assert.Contains("未选择省份", b.Alerts);
@@ -100,7 +100,7 @@ namespace CRM.Tests
             b.Click("Button1", "txtProvinceName", province, "txtProvinceNo", "1");
             b.Click("Button1", "txtProvinceName", other, "txtProvinceNo", "2");
             b.RowCommand(other, "Select");
-            b.Click("Button3", "txtCityName", Browser.Unique("市"), "txtCityNo", "1");
+            b.Click("Button3", "txtCityName", otherCity, "txtCityNo", "1");
             b.RowCommand(province, "Select");
             Assert.Contains("value=\"" + province + "\"", b.Html);
             Assert.Contains("<td>" + other + "</td>", b.Html);
@@ -111,6 +111,11 @@ namespace CRM.Tests
             Assert.Contains("未选择地区", b.Alerts);
             b.Click("Button3", "txtCityName", city, "txtCityNo", "1");
             Assert.Single(Regex.Matches(b.Html, "<td>市"));
+            b.RowCommand(other, "Select");
+            b.RowCommand(otherCity, "Select");
+            b.RowCommand(province + "改", "Select");
+            b.Click("Button4");
+            Assert.Contains("未选择地区", b.Alerts);
             b.RowCommand(city, "Select");
             b.Click("Button4", "txtCityName", city + "改");
             Assert.Contains("<td>" + city + "改</td>", b.Html);
@@ -118,6 +123,15 @@ namespace CRM.Tests
             Assert.DoesNotContain("<td>" + city + "改</td>", b.Html);
             b.RowCommand(other, "Delete");
             Assert.DoesNotContain("<td>" + other + "</td>", b.Html);
+
+            for (int i = 0; i < 10; i++)
+            {
+                b.Click("Button1", "txtProvinceName", Browser.Unique("省"), "txtProvinceNo", "99");
+            }
+            b.RowCommand(province + "改", "Select");
+            b.LastPage("GridView1");
+            b.Click("Button3", "txtCityName", city, "txtCityNo", "1");
+            Assert.Contains("未选择省份", b.Alerts);
         }
     }
 }
