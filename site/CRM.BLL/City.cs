@@ -6,7 +6,7 @@ namespace CRM.BLL
 {
     public class City
     {
-        public IList<CityInfo> GetCityByPrivince(string province)
+        public IList<CityInfo> GetCityByProvince(string province)
         {
             return DbHelper.Query<CityInfo>("select * from City where 省份 = @province order by 序号, ID", province);
         }

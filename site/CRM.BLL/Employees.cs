@@ -12,7 +12,7 @@ namespace CRM.BLL
             return DbHelper.Query<EmployeesInfo>("select * from Employees where EID = @eid", eid);
         }
 
-        public IList<EmployeesInfo> GetEmployeesByDepatID(string cid, string departmentId)
+        public IList<EmployeesInfo> GetEmployeesByDepartmentID(string cid, string departmentId)
         {
             return DbHelper.Query<EmployeesInfo>("select * from Employees where CID = @cid and 部门 = @department order by EID", cid, departmentId);
         }

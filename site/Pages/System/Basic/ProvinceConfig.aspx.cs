@@ -104,7 +104,7 @@ public partial class Pages_System_Basic_ProvinceConfig : System.Web.UI.Page
     protected void Bind2(string province)
     {
         City bll = new City();
-        GridView2.DataSource = bll.GetCityByPrivince(province);
+        GridView2.DataSource = bll.GetCityByProvince(province);
         GridView2.DataKeyNames = new string[] { "id" };
         GridView2.SelectedIndex = -1;
         GridView2.DataBind();

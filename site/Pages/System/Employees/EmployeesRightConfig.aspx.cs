@@ -497,7 +497,7 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
         //加载员工按钮
         IList<EmployeesInfo> employees;
         Employees bll2 = new Employees();
-        employees = bll2.GetEmployeesByDepatID(Session["CID"].ToString(), node.Value.ToString());
+        employees = bll2.GetEmployeesByDepartmentID(Session["CID"].ToString(), node.Value.ToString());
         for (int ix = 0; ix < employees.Count; ix++)
         {
 
