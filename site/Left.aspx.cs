@@ -42,7 +42,7 @@ public partial class Left : System.Web.UI.Page
             myNode.NavigateUrl = lm[i].文件路径;
             myNode.Target = "Right";
             DataTable dt = CRM.Common.InitData.GetEmployeesRight(Session["LoginID"].ToString());
-            if ((dt.Rows[0]["权限"].ToString()).IndexOf("|" + lm[i].ID.ToString() + ",") > -1)
+            if (dt.Rows[0]["权限"].ToString().IndexOf("|" + lm[i].ID.ToString() + ",") > -1)
             {
                 TreeView1.Nodes.Add(myNode);
             }
@@ -70,7 +70,7 @@ public partial class Left : System.Web.UI.Page
             myNode.Target = "Right";
             myNode.SelectAction = TreeNodeSelectAction.Expand;
             DataTable dt = CRM.Common.InitData.GetEmployeesRight(Session["LoginID"].ToString());
-            if ((dt.Rows[0]["权限"].ToString()).IndexOf("|" + lm[i].ID.ToString() + ",") > -1)
+            if (dt.Rows[0]["权限"].ToString().IndexOf("|" + lm[i].ID.ToString() + ",") > -1)
             {
                 node.ChildNodes.Add(myNode);
             }

@@ -55,9 +55,9 @@ public partial class Pages_Client_ClientContactInfo : System.Web.UI.Page
         }
         this.rblClientRate.SelectedIndex = 0;
         //txtDateTime1
-        ((TextBox)this.txtDateTime1).Text = DateTime.Now.ToShortDateString();
+        this.txtDateTime1.Text = DateTime.Now.ToShortDateString();
         //txtDateTime2
-        ((TextBox)this.txtDateTime2).Text = DateTime.Now.ToShortDateString();
+        this.txtDateTime2.Text = DateTime.Now.ToShortDateString();
 
 
         //Panel1
@@ -88,8 +88,8 @@ public partial class Pages_Client_ClientContactInfo : System.Web.UI.Page
                 txtTitle.Text = clientContactList[0].主题;
                 txtContent.Text = clientContactList[0].内容描述;
                 rblClientRate.SelectedValue = clientContactList[0].进度.ToString();
-                ((TextBox)this.txtDateTime1).Text = clientContactList[0].添加日期.ToShortDateString();
-                ((TextBox)this.txtDateTime2).Text = clientContactList[0].完成日期.ToShortDateString();
+                this.txtDateTime1.Text = clientContactList[0].添加日期.ToShortDateString();
+                this.txtDateTime2.Text = clientContactList[0].完成日期.ToShortDateString();
                 this.rblImportantance.SelectedValue = clientContactList[0].重要程度.ToString();
                 this.rblIsEnd.SelectedValue = clientContactList[0].是否完成.ToString();
                 this.rblContactType.SelectedValue = clientContactList[0].联系方式.ToString();
@@ -138,10 +138,10 @@ public partial class Pages_Client_ClientContactInfo : System.Web.UI.Page
         modelClientContactAdd.内容描述 = txtContent.Text.Trim();
         modelClientContactAdd.进度 = int.Parse(rblClientRate.SelectedValue);
         modelClientContactAdd.需求意向 = txtDemand.Text.Trim();
-        modelClientContactAdd.添加日期 = DateTime.Parse(((TextBox)txtDateTime1).Text.Trim());
+        modelClientContactAdd.添加日期 = DateTime.Parse(txtDateTime1.Text.Trim());
         modelClientContactAdd.重要程度 = int.Parse(this.rblImportantance.SelectedValue);
         modelClientContactAdd.是否完成 = int.Parse(rblIsEnd.SelectedValue);
-        modelClientContactAdd.完成日期 = DateTime.Parse(((TextBox)txtDateTime2).Text.Trim());
+        modelClientContactAdd.完成日期 = DateTime.Parse(txtDateTime2.Text.Trim());
         modelClientContactAdd.创建日期 = DateTime.Parse(DateTime.Now.ToString());
         modelClientContactAdd.业务员 = int.Parse(Session["LoginID"].ToString());
         modelClientContactAdd.联系方式 = int.Parse(this.rblContactType.SelectedValue);
@@ -165,10 +165,10 @@ public partial class Pages_Client_ClientContactInfo : System.Web.UI.Page
         modelClientContactModify.内容描述 = txtContent.Text.Trim();
         modelClientContactModify.进度 = int.Parse(rblClientRate.SelectedValue);
         modelClientContactModify.需求意向 = txtDemand.Text.Trim();
-        modelClientContactModify.添加日期 = DateTime.Parse(((TextBox)txtDateTime1).Text.Trim());
+        modelClientContactModify.添加日期 = DateTime.Parse(txtDateTime1.Text.Trim());
         modelClientContactModify.重要程度 = int.Parse(this.rblImportantance.SelectedValue);
         modelClientContactModify.是否完成 = int.Parse(rblIsEnd.SelectedValue);
-        modelClientContactModify.完成日期 = DateTime.Parse(((TextBox)txtDateTime2).Text.Trim());
+        modelClientContactModify.完成日期 = DateTime.Parse(txtDateTime2.Text.Trim());
         modelClientContactModify.创建日期 = DateTime.Parse(DateTime.Now.ToString());
         modelClientContactModify.业务员 = int.Parse(Session["LoginID"].ToString());
         modelClientContactModify.ID = int.Parse(Request.QueryString["ClientContactID"].ToString());

@@ -36,7 +36,7 @@ public partial class Pages_Client_ClientRemind : System.Web.UI.Page
         {
             String strClientID = ClientList1.ClientID;
             int SelIndex = ((GridView)ClientList1.FindControl("GridView1")).SelectedIndex;
-            String strIndex = (SelIndex).ToString();
+            String strIndex = SelIndex.ToString();
             if (!ClientScript.IsClientScriptBlockRegistered("AddClient"))
             {
                 RegisterClientScriptBlock("AddClient", "<script language=javascript>location.href='ClientRemindInfo.aspx?ClientID=" + strClientID + "&SelectedIndex=" + strIndex + "';</script>");
@@ -50,7 +50,7 @@ public partial class Pages_Client_ClientRemind : System.Web.UI.Page
                 System.Web.UI.WebControls.CheckBox cb = (System.Web.UI.WebControls.CheckBox)((GridView)ClientList1.FindControl("GridView1")).Rows[i].FindControl("CheckBox2");
                 if (cb.Checked)
                 {
-                    string strID = (((GridView)ClientList1.FindControl("GridView1")).DataKeys[i].Values)["id"].ToString();
+                    string strID = ((GridView)ClientList1.FindControl("GridView1")).DataKeys[i].Values["id"].ToString();
                     IList<ClientBasicInfo> clients = new List<ClientBasicInfo>();
                     ClientBasic client = new ClientBasic();
                     clients = client.GetClientBasicById(strID);
@@ -106,7 +106,7 @@ public partial class Pages_Client_ClientRemind : System.Web.UI.Page
                 System.Web.UI.WebControls.CheckBox cb = (System.Web.UI.WebControls.CheckBox)((GridView)ClientRemindListControl1.FindControl("GridView1")).Rows[i].FindControl("CheckBox2");
                 if (cb.Checked)
                 {
-                    string strID = (((GridView)ClientRemindListControl1.FindControl("GridView1")).DataKeys[i].Values)["id"].ToString();
+                    string strID = ((GridView)ClientRemindListControl1.FindControl("GridView1")).DataKeys[i].Values["id"].ToString();
                     IList<ClientRemindInfo> clients = new List<ClientRemindInfo>();
                     ClientRemind client = new ClientRemind();
                     clients = client.GetClientRemindByID(strID);

@@ -18,8 +18,8 @@ public partial class Pages_Client_ClientRemindInfo : System.Web.UI.Page
                 ddlSales.Items.Add(new ListItem(dt.Rows[i]["姓名"].ToString(), dt.Rows[i]["eid"].ToString()));
             }
         }
-        ((TextBox)txtDateTime1).Text = DateTime.Now.ToShortDateString();
-        ((TextBox)txtDateTime2).Text = DateTime.Now.ToShortDateString();
+        txtDateTime1.Text = DateTime.Now.ToShortDateString();
+        txtDateTime2.Text = DateTime.Now.ToShortDateString();
         if (rblIsEnd.SelectedValue == "0")
         {
             Panel1.Visible = false;
@@ -44,8 +44,8 @@ public partial class Pages_Client_ClientRemindInfo : System.Web.UI.Page
                 ddlSales.SelectedValue = clientreminds[0].业务员.ToString();
                 ddlSales.Enabled = false;
                 txtContent.Text = clientreminds[0].提醒内容;
-                ((TextBox)txtDateTime1).Text = clientreminds[0].提醒日期.ToShortDateString();
-                ((TextBox)txtDateTime2).Text = clientreminds[0].完成日期.ToShortDateString();
+                txtDateTime1.Text = clientreminds[0].提醒日期.ToShortDateString();
+                txtDateTime2.Text = clientreminds[0].完成日期.ToShortDateString();
                 rblIsEnd.SelectedValue = clientreminds[0].是否完成.ToString();
                 if (rblIsEnd.SelectedValue == "0")
                 {
@@ -88,9 +88,9 @@ public partial class Pages_Client_ClientRemindInfo : System.Web.UI.Page
         cliremind.CID = int.Parse(Session["CID"].ToString());
         cliremind.客户ID = int.Parse(Request.QueryString["ClientID"].ToString());
         cliremind.提醒内容 = txtContent.Text.Trim();
-        cliremind.提醒日期 = DateTime.Parse(((TextBox)txtDateTime1).Text.Trim());
+        cliremind.提醒日期 = DateTime.Parse(txtDateTime1.Text.Trim());
         cliremind.是否完成 = int.Parse(rblIsEnd.SelectedValue);
-        cliremind.完成日期 = DateTime.Parse(((TextBox)txtDateTime2).Text.Trim());
+        cliremind.完成日期 = DateTime.Parse(txtDateTime2.Text.Trim());
         cliremind.创建日期 = DateTime.Parse(DateTime.Now.ToString());
         cliremind.业务员 = int.Parse(Session["LoginID"].ToString());
         ClientRemind clientremind1 = new ClientRemind();
@@ -107,9 +107,9 @@ public partial class Pages_Client_ClientRemindInfo : System.Web.UI.Page
         }
         ClientRemindInfo cliremind = new ClientRemindInfo();
         cliremind.提醒内容 = txtContent.Text.Trim();
-        cliremind.提醒日期 = DateTime.Parse(((TextBox)txtDateTime1).Text.Trim());
+        cliremind.提醒日期 = DateTime.Parse(txtDateTime1.Text.Trim());
         cliremind.是否完成 = int.Parse(rblIsEnd.SelectedValue);
-        cliremind.完成日期 = DateTime.Parse(((TextBox)txtDateTime2).Text.Trim());
+        cliremind.完成日期 = DateTime.Parse(txtDateTime2.Text.Trim());
         cliremind.创建日期 = DateTime.Parse(DateTime.Now.ToString());
         cliremind.ID = int.Parse(Request.QueryString["ClientRemindID"].ToString());
         clientremind1.ClientRemindEdit(cliremind);

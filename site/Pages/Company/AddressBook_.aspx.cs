@@ -43,7 +43,7 @@ public partial class Pages_Company_AddressBook_ : System.Web.UI.Page, System.Web
     /// </summary>
     protected void Page_Load(object sender, System.EventArgs e)
     {
-        if (!(this.IsPostBack))
+        if (!this.IsPostBack)
         {
             this.Bind();
         }

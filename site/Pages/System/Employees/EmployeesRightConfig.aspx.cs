@@ -229,7 +229,7 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
                     for (int ix1 = 0; ix1 < arr.Length; ix1++)
                     {
                         string arr1 = "|" + arr[ix1];
-                        if ((arr1).IndexOf("|" + node.Value.ToString() + ",") > -1)
+                        if (arr1.IndexOf("|" + node.Value.ToString() + ",") > -1)
                         {
                             if (arr1.IndexOf("," + pn.Value + ",") > -1)
                             {
@@ -571,7 +571,7 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
 
     protected void TreeView2_TreeNodeCheckChanged(object sender, TreeNodeEventArgs e)
     {
-        if ((GridView1.SelectedValue == null))
+        if (GridView1.SelectedValue == null)
         {
             if (!this.IsClientScriptBlockRegistered("IsSelectRightGroup"))
             {
