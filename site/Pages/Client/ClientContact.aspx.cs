@@ -27,8 +27,7 @@ public partial class Pages_Client_ClientContact : System.Web.UI.Page
             this.ClientContactList1.Bind(Request.QueryString["ClientID"],sClientName,sClientListIndex);
             if (!String.IsNullOrEmpty(sClientListIndex))
             {
-                GridView GridView2 = (GridView)this.ClientList1.FindControl("GridView1");
-                GridView2.SelectedIndex = int.Parse(sClientListIndex);
+                GridView1.SelectedIndex = int.Parse(sClientListIndex);
             }
          }
     }

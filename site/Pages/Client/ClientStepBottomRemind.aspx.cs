@@ -25,11 +25,9 @@ public partial class Pages_Client_ClientStepBottomRemind : System.Web.UI.Page
 
          Panel Panel1 = (Panel)this.ClientRemindListControl1.FindControl("Panel1");
          Panel1.Visible = false;
-
-        GridView GridView2 = (GridView)this.ClientRemindListControl1.FindControl("GridView1");
-        for (int i = 0; i < GridView2.Rows.Count; i++)
+        for (int i = 0; i < GridView1.Rows.Count; i++)
         {
-            ((LinkButton)((GridView)this.ClientRemindListControl1.FindControl("GridView1")).Rows[i].FindControl("LinkButton1")).Enabled = false;
+            ((LinkButton)GridView1.Rows[i].FindControl("LinkButton1")).Enabled = false;
         }
     } 
     protected void Page_Load(object sender, EventArgs e)

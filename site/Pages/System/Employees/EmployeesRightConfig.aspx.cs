@@ -59,36 +59,36 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
         IList<EmployeesRightInfo> Listj;
         EmployeesRight bll = new EmployeesRight();
         Listj = bll.GetEmployeesRightById(GridView1.DataKeys[index].Values["id"].ToString());
-        string aa = Listj[0].权限;
+        string qx = Listj[0].权限;
         string[] array;
-        array = aa.Split('|');
-        foreach (TreeNode tn11 in TreeView1.Nodes)
+        array = qx.Split('|');
+        foreach (TreeNode tn in TreeView1.Nodes)
         {
             for (int i = 0; i < array.Length; i++)
             {
-                if (tn11.Value.IndexOf("p") > -1)
+                if (tn.Value.IndexOf("p") > -1)
                 {
-                    if (array[i].IndexOf("|" + tn11.Parent.Value.ToString() + ",") > -1)
+                    if (array[i].IndexOf("|" + tn.Parent.Value.ToString() + ",") > -1)
                     {
-                        if (array[i].IndexOf("," + tn11.Value + ",") > -1)
+                        if (array[i].IndexOf("," + tn.Value + ",") > -1)
                         {
-                            tn11.Checked = true;
+                            tn.Checked = true;
                         }
                         else
                         {
-                            tn11.Checked = false;
+                            tn.Checked = false;
                         }
                     }
                 }
                 else
                 {
-                    if (array[i].IndexOf("|" + tn11.Value + ",") > -1)
+                    if (array[i].IndexOf("|" + tn.Value + ",") > -1)
                     {
-                        tn11.Checked = true;
+                        tn.Checked = true;
                     }
                     else
                     {
-                        tn11.Checked = false;
+                        tn.Checked = false;
                     }
                 }
 
@@ -154,7 +154,6 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
         else
         {
             Listj = bll.GetEmployeesRightById(GridView1.DataKeys[index].Values["id"].ToString());
-            string menuid = Listj[0].权限;
         }
         IList<MenuInfo> List;
         CRM.BLL.Menu bll1 = new CRM.BLL.Menu();
@@ -195,14 +194,14 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
     {
         IList<EmployeesRightInfo> Listj = new List<EmployeesRightInfo>();
         EmployeesRight bll = new EmployeesRight();
-        string serubindex = "";
+        string qx = "";
         if (index == -1)
         {
         }
         else
         {
             Listj = bll.GetEmployeesRightById(GridView1.DataKeys[index].Values["id"].ToString());
-            serubindex = Listj[0].权限;
+            qx = Listj[0].权限;
         }
         //加载权限按钮
         IList<PagesRightInfo> pagesrights;
@@ -223,8 +222,7 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
             {
                 if (Listj.Count > 0)
                 {
-                    string serubindex_Begin = serubindex;
-                    string[] arr = serubindex_Begin.Split("|".ToCharArray());
+                    string[] arr = qx.Split("|".ToCharArray());
 
                     for (int ix1 = 0; ix1 < arr.Length; ix1++)
                     {
@@ -440,7 +438,6 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
         else
         {
             Listj = bll.GetEmployeesRightById(GridView1.DataKeys[index].Values["id"].ToString());
-            string menuid = Listj[0].权限;
         }
         IList<DepartmentInfo> List;
         Department bll1 = new Department();
@@ -484,14 +481,13 @@ public partial class Pages_System_Employees_EmployeesRightConfig : System.Web.UI
     {
         IList<EmployeesRightInfo> Listj = new List<EmployeesRightInfo>();
         EmployeesRight bll = new EmployeesRight();
-        string serubindex = "", yg = "";
+        string yg = "";
         if (index == -1)
         {
         }
         else
         {
             Listj = bll.GetEmployeesRightById(GridView1.DataKeys[index].Values["id"].ToString());
-            serubindex = Listj[0].部门权限;
             yg = Listj[0].员工权限;
         }
         //加载员工按钮
