@@ -3,7 +3,7 @@ using Xunit;
 
 namespace CRM.Tests
 {
-    /// <summary>Client phases, ranks, rates, statuses, types, feedback types, departments, roles, provinces (jobs 14-22).</summary>
+    /// <summary>Client phases, ranks, rates, statuses, types, feedback types, departments, roles, provinces.</summary>
     public class BasicDataTests
     {
         [Theory]

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace CRM.Tests
 {
-    /// <summary>The client list, the client card and a client's step view (jobs 23, 24, 29).</summary>
+    /// <summary>The client list, the client card and a client's step view.</summary>
     public class ClientTests
     {
         [Fact]

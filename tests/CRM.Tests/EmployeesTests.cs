@@ -3,7 +3,7 @@ using Xunit;
 
 namespace CRM.Tests
 {
-    /// <summary>Employees, permission groups, page operations, own profile and address book (jobs 8-13).</summary>
+    /// <summary>Employees, permission groups, page operations, own profile and address book.</summary>
     public class EmployeesTests
     {
         private const string EmployeesPage = "/Pages/System/Employees/Employees.aspx";

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace CRM.Tests
 {
-    /// <summary>Contact records and reminders of a client (jobs 25-29).</summary>
+    /// <summary>Contact records and reminders of a client.</summary>
     public class RecordTests
     {
         /// <summary>Adds a client and opens the record page with that client chosen in the client list; returns the client's id.</summary>

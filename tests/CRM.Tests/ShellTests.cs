@@ -3,7 +3,7 @@ using Xunit;
 
 namespace CRM.Tests
 {
-    /// <summary>Log in, the frame set and its menu, log out (jobs 1-7).</summary>
+    /// <summary>Log in, the frame set and its menu, log out.</summary>
     public class ShellTests
     {
         [Fact]

@@ -15,7 +15,7 @@ public class Pages_Person_ChangePwd : System.Web.UI.Page, System.Web.SessionStat
     protected void Page_Load(object sender, EventArgs e)
     {
         CRM.Common.Login.IsLogin();
-        // Load only on first display, so a postback keeps what the student typed instead of
+        // Load only on first display, so a postback keeps what the employee typed instead of
         // reloading stored values.
         if (!IsPostBack)
         {

@@ -67,14 +67,14 @@ public partial class Pages_System_Basic_ClientPhaseConfig : System.Web.UI.Page
             RegisterClientScriptBlock("IsSelected", "<script>alert('未选择客户阶段!')</script>");
             return;
         }
-        CRM.Model.ClientPhaseInfo crInfo = new CRM.Model.ClientPhaseInfo();
-        crInfo.ID = int.Parse(this.GridView1.DataKeys[i].Values["id"].ToString());
-        crInfo.客户阶段 = this.txtClientPhaseName.Text.ToString();
-        crInfo.序号 = int.Parse(this.txtClientPhaseNo.Text.Trim());
+        CRM.Model.ClientPhaseInfo cpInfo = new CRM.Model.ClientPhaseInfo();
+        cpInfo.ID = int.Parse(this.GridView1.DataKeys[i].Values["id"].ToString());
+        cpInfo.客户阶段 = this.txtClientPhaseName.Text.ToString();
+        cpInfo.序号 = int.Parse(this.txtClientPhaseNo.Text.Trim());
 
         CRM.BLL.ClientPhase clientPhase = new CRM.BLL.ClientPhase();
 
-        clientPhase.ClientPhaseUpdateById(crInfo);
+        clientPhase.ClientPhaseUpdateById(cpInfo);
 
         Bind();
     }
