@@ -9,7 +9,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-public partial class Pages_Company_AddressBook_ : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+public partial class Pages_Company_AddressBook_ : System.Web.UI.Page
 {
 
     /// <summary>

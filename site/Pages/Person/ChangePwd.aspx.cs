@@ -1,7 +1,7 @@
 using System;
 using System.Web.UI;
 
-public class Pages_Person_ChangePwd : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+public class Pages_Person_ChangePwd : System.Web.UI.Page
 {
     protected Controls_Person_PersonInfoControl PersonInfo1;
     protected System.Web.UI.HtmlControls.HtmlForm form1;
