@@ -25,7 +25,7 @@ public partial class Pages_Client_ClientRemind : System.Web.UI.Page
     protected void ClientList1_SelectedIndexChanged(object sender, EventArgs e)
     {
         string strClientID = ClientList1.ClientID;
-        String strClientName = ((System.Web.UI.WebControls.LinkButton)((GridView)ClientList1.FindControl("GridView1")).Rows[ClientList1.GridviewSelectedIndex].FindControl("LinkButton1")).Text;
+        String strClientName = ((LinkButton)((GridView)ClientList1.FindControl("GridView1")).Rows[ClientList1.GridviewSelectedIndex].FindControl("LinkButton1")).Text;
         string strIndex = ((GridView)ClientList1.FindControl("GridView1")).SelectedIndex.ToString();
         ClientRemindListControl1.Bind(strClientID, strClientName, strIndex);
     }
@@ -47,7 +47,7 @@ public partial class Pages_Client_ClientRemind : System.Web.UI.Page
             for (int i = 0; i < ((GridView)ClientList1.FindControl("GridView1")).Rows.Count; i++)
             {
 
-                System.Web.UI.WebControls.CheckBox cb = (System.Web.UI.WebControls.CheckBox)((GridView)ClientList1.FindControl("GridView1")).Rows[i].FindControl("CheckBox2");
+                CheckBox cb = (CheckBox)((GridView)ClientList1.FindControl("GridView1")).Rows[i].FindControl("CheckBox2");
                 if (cb.Checked)
                 {
                     string strID = ((GridView)ClientList1.FindControl("GridView1")).DataKeys[i].Values["id"].ToString();
@@ -103,7 +103,7 @@ public partial class Pages_Client_ClientRemind : System.Web.UI.Page
             for (int i = 0; i < ((GridView)ClientRemindListControl1.FindControl("GridView1")).Rows.Count; i++)
             {
 
-                System.Web.UI.WebControls.CheckBox cb = (System.Web.UI.WebControls.CheckBox)((GridView)ClientRemindListControl1.FindControl("GridView1")).Rows[i].FindControl("CheckBox2");
+                CheckBox cb = (CheckBox)((GridView)ClientRemindListControl1.FindControl("GridView1")).Rows[i].FindControl("CheckBox2");
                 if (cb.Checked)
                 {
                     string strID = ((GridView)ClientRemindListControl1.FindControl("GridView1")).DataKeys[i].Values["id"].ToString();
@@ -125,7 +125,7 @@ public partial class Pages_Client_ClientRemind : System.Web.UI.Page
             String strClientName = "";
             if (ClientList1.GridviewSelectedIndex > -1)
             {
-                strClientName = ((System.Web.UI.WebControls.LinkButton)((GridView)ClientList1.FindControl("GridView1")).Rows[ClientList1.GridviewSelectedIndex].FindControl("LinkButton1")).Text;
+                strClientName = ((LinkButton)((GridView)ClientList1.FindControl("GridView1")).Rows[ClientList1.GridviewSelectedIndex].FindControl("LinkButton1")).Text;
             }
             String strIndex = ((GridView)ClientList1.FindControl("GridView1")).SelectedIndex.ToString();
 
@@ -138,7 +138,7 @@ public partial class Pages_Client_ClientRemind : System.Web.UI.Page
         String strClientName = "";
         if (ClientList1.GridviewSelectedIndex > -1)
         {
-            strClientName = ((System.Web.UI.WebControls.LinkButton)((GridView)ClientList1.FindControl("GridView1")).Rows[ClientList1.GridviewSelectedIndex].FindControl("LinkButton1")).Text;
+            strClientName = ((LinkButton)((GridView)ClientList1.FindControl("GridView1")).Rows[ClientList1.GridviewSelectedIndex].FindControl("LinkButton1")).Text;
         }
         String strIndex = ((GridView)ClientList1.FindControl("GridView1")).SelectedIndex.ToString();
         ((GridView)ClientRemindListControl1.FindControl("GridView1")).PageIndex = ClientRemindListControl1.PageIndex;
